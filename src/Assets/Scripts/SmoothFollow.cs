@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class SmoothFollow : MonoBehaviour
 {
+	public Transform target;
+	public GameObject[] followpoints;
+	public float distance, height, side, heightDamping, rotationDamping;
+
 	public SmoothFollow()
 	{
         heightDamping = 2f;
