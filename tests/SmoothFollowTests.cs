@@ -100,4 +100,12 @@ public class SmoothFollowTests
 		Assert.Same(points[0].transform, cam.target);
 	}
 
+	[Fact]
+	public void WaitsWhileItHasNoTarget()
+	{
+		PlayerPrefs.SetInt("Vehicle", 0);
+		Vector3 before = cam.transform.position;
+		Frames(1);
+		Assert.Equal(before, cam.transform.position);
+	}
 }

@@ -92,6 +92,9 @@ public partial class SmoothFollow : MonoBehaviour
 				}
 			}
 		}
+		if (!target) {
+			return;
+		}
 		float x = target.eulerAngles.y + side;
 		float num = target.position.y + height;
 		float a = transform.eulerAngles.y;
@@ -155,9 +158,6 @@ public partial class SmoothFollow : MonoBehaviour
 			height = 20f;
 			side = -180f;
 			num = target.position.y + height;
-		}
-		if (!target) {
-			return;
 		}
 		a = Mathf.LerpAngle(a, x, rotationDamping * Time.deltaTime);
 		y = Mathf.Lerp(y, num, heightDamping * Time.deltaTime);
