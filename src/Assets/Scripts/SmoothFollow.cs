@@ -95,10 +95,10 @@ public partial class SmoothFollow : MonoBehaviour
 		if (!target) {
 			return;
 		}
-		float x = target.eulerAngles.y + side;
-		float num = target.position.y + height;
-		float a = transform.eulerAngles.y;
-		float y = transform.position.y;
+		float wantedAngle = target.eulerAngles.y + side;
+		float wantedHeight = target.position.y + height;
+		float currentAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		if (PlayerPrefs.GetInt("cam") == 0) {
 			distance = 10f;
 			height = 1f;
@@ -107,7 +107,7 @@ public partial class SmoothFollow : MonoBehaviour
 			} else {
 				side += 0.5f;
 			}
-			num = target.position.y + height;
+			wantedHeight = target.position.y + height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 1) {
 			distance = 22f;
@@ -117,7 +117,7 @@ public partial class SmoothFollow : MonoBehaviour
 			} else {
 				side += 0.5f;
 			}
-			num = target.position.y + height;
+			wantedHeight = target.position.y + height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 2) {
 			if (PlayerPrefs.GetInt("Vehicle") >= 5) {
@@ -128,7 +128,7 @@ public partial class SmoothFollow : MonoBehaviour
 				} else {
 					side += 0.5f;
 				}
-				num = target.position.y + height;
+				wantedHeight = target.position.y + height;
 			}
 			if (PlayerPrefs.GetInt("Vehicle") < 5) {
 				distance = 15f;
@@ -138,33 +138,33 @@ public partial class SmoothFollow : MonoBehaviour
 				} else {
 					side += 0.5f;
 				}
-				num = target.position.y + height;
+				wantedHeight = target.position.y + height;
 			}
 		}
 		if (PlayerPrefs.GetInt("cam") == 3) {
 			distance = 22f;
 			height = 10f;
 			side = 0;
-			num = target.position.y + height;
+			wantedHeight = target.position.y + height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 4) {
 			distance = 22f;
 			height = 22f;
 			side = 90f;
-			num = target.position.y + height;
+			wantedHeight = target.position.y + height;
 		}
 		if (PlayerPrefs.GetInt("cam") == 5) {
 			distance = 22f;
 			height = 20f;
 			side = -180f;
-			num = target.position.y + height;
+			wantedHeight = target.position.y + height;
 		}
-		a = Mathf.LerpAngle(a, x, rotationDamping * Time.deltaTime);
-		y = Mathf.Lerp(y, num, heightDamping * Time.deltaTime);
-		Quaternion rotation = Quaternion.Euler(0f, a, 0f);
+		currentAngle = Mathf.LerpAngle(currentAngle, wantedAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, currentAngle, 0f);
 		transform.position = target.position;
 		transform.position -= rotation * Vector3.forward * distance;
-		transform.position = new Vector3(transform.position.x, y, transform.position.z);
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
 		transform.LookAt(target);
 	}
 
